@@ -50,6 +50,7 @@ namespace Client.UI
             // after its tween has moved it.
             m_FireSkillPos = uiBehaviour.m_FireSkillTipLabel.CachedTransform.position;
             m_RunSkillPos = uiBehaviour.m_RunSkillTipLabel.CachedTransform.position;
+            m_UnUseTipPos = uiBehaviour.m_UnUseTipLabel.CachedTransform.position;
         }
 
         public override void Reset()
@@ -136,15 +137,11 @@ namespace Client.UI
             return;
         }
 
-        /// <summary>
-        /// This handler restores the unused-item label to the run-skill tip position, not to a
-        /// position of its own.
-        /// </summary>
         public void OnUnUseTipFinished()
         {
             uiBehaviour.m_UnUseTipLabel.SetVisible(false);
             uiBehaviour.m_UnUseTipLabel.CachedGameObject.GetComponent<ITweenHelper>().Reset();
-            uiBehaviour.m_UnUseTipLabel.CachedTransform.position = m_RunSkillPos;
+            uiBehaviour.m_UnUseTipLabel.CachedTransform.position = m_UnUseTipPos;
             return;
         }
 
@@ -222,6 +219,7 @@ namespace Client.UI
 
         private Vector3 m_FireSkillPos = Vector3.zero;
         private Vector3 m_RunSkillPos = Vector3.zero;
+        private Vector3 m_UnUseTipPos = Vector3.zero;
         private Queue<KillTipInfo> m_queue = new Queue<KillTipInfo>();
         private IXLog m_log = XLog.GetLog<DlgKillShow>();
     }

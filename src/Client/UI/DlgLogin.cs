@@ -4,8 +4,6 @@ using Client.UI.UICommon;
 using Common;
 using System;
 using UnityEngine;
-using Client.Playback;
-using Client.Status;
 using norroliaClient.Platform;
 using Client.Player;
 using Client.Data;

@@ -274,6 +274,6 @@ namespace Client.UI
 
 		private Dictionary<uint, MiniMapInfoEntity> m_dicPlayerInfo = new Dictionary<uint, MiniMapInfoEntity>();
 
-		private IXLog m_log = XLog.GetLog<DlgHeadInfo>();
+		private IXLog m_log = XLog.GetLog<DlgMiniMap>();
 	}
 }

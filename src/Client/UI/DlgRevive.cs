@@ -1,7 +1,5 @@
 using Client.GameMain;
 using Client.Player;
-using Client.Playback;
-using Client.Status;
 using Client.UI.UICommon;
 using Client.UI;
 using Common;

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace Client.UI.UICommon
+{
+    /// <summary>
+    /// A text label.
+    /// </summary>
+    public interface IXUILabel : IXUIObject
+    {
+        Color Color { get; set; }
+
+        float Alpha { get; set; }
+
+        void SetText(string text);
+
+        string GetText();
+    }
+}
