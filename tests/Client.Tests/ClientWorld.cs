@@ -1,4 +1,7 @@
 using System;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using System.Reflection;
 using Client.GameMain;
 using Client.UI.UICommon;
@@ -16,6 +19,15 @@ namespace Client.Tests
     internal static class ClientWorld
     {
         public const float Frame = 1f / 30f;
+
+        /// <summary>
+        /// Web requests go through the country look-up stand-in, as a run sets http_proxy.
+        /// </summary>
+        static ClientWorld()
+        {
+            TcpListener lookup = IpLookupServer.Start(0);
+            HttpClient.DefaultProxy = new WebProxy("http://" + lookup.LocalEndpoint);
+        }
 
         public static void Start(params string[] prefs)
         {

@@ -39,6 +39,8 @@ namespace Client.GameMain
         {
             if (string.IsNullOrEmpty(UserOptions.Singleton.UserId))
                 DlgLogin.singleton.SetVisible(true);
+            else
+                DlgGameStart.singleton.SetVisible(true);
         }
 
         private void Update()

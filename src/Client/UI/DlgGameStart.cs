@@ -8,7 +8,6 @@ using Client.Data.User;
 using Config;
 using Client.Scene;
 using Client.GameMain;
-using Client.Common;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using norroliaClient.Audio;
@@ -240,7 +239,7 @@ namespace Client.UI
                 if (tempTime.Minutes < 10)
                     displaytext_minutes = "0" + Convert.ToString(tempTime.Minutes);
                 else
-                    displaytext_minutes = Convert.ToString(tempTime.Minutes + 1);
+                    displaytext_minutes = Convert.ToString(tempTime.Minutes);
 
                 if (tempTime.Hours < 10)
                     displaytext_hour = "0" + Convert.ToString(tempTime.Hours);
@@ -468,11 +467,11 @@ namespace Client.UI
         {
             yield return new WaitForSeconds(delayTime);
 
-            // Counts up in steps of 10 every 0.05 s and may end past the target. For example, 95
-            // goes to 105 when the target is 100.
+            // Counts up in steps of 10 every 0.05 s and stops at the target. For example, 95 goes
+            // to 100 when the target is 100.
             while (current < target)
             {
-                current += 10;
+                current = Math.Min(current + 10, target);
 
                 uiBehaviour.m_Label_Coin.SetText(current.ToString());
 
