@@ -17,20 +17,17 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// An animation player; it remembers what it was asked to play, and renders nothing.
+    /// An animation player; nothing is drawn in the stand-in.
     /// </summary>
     public class Animation : Behaviour
     {
-        public string playing { get; private set; }
-
         public bool Play()
         {
-            return Play("default");
+            return true;
         }
 
         public bool Play(string animation)
         {
-            playing = animation;
             return true;
         }
     }
