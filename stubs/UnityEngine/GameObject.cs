@@ -200,9 +200,9 @@ namespace UnityEngine
 
         internal void DestroyTree()
         {
-            transform.parent = null;
-            PlayerLoop.s_roots.Remove(this);
             MarkDestroyed();
+            // Once destroyed, leaving the parent does not put it back among the roots.
+            transform.parent = null;
         }
 
         private void MarkDestroyed()

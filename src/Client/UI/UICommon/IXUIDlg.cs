@@ -7,8 +7,6 @@ namespace Client.UI.UICommon
     {
         uint Type { get; }
 
-        bool Prepared { get; }
-
         bool IsVisible();
 
         void SetVisible(bool bIsVisible);

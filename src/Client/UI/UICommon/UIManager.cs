@@ -26,7 +26,7 @@ namespace Client.UI.UICommon
         {
             foreach (IXUIDlg dlg in Dlgs)
             {
-                if (dlg.Prepared && dlg.IsVisible())
+                if (dlg.IsVisible())
                     dlg.Update();
             }
         }
@@ -35,7 +35,7 @@ namespace Client.UI.UICommon
         {
             foreach (IXUIDlg dlg in Dlgs)
             {
-                if (dlg.Prepared && dlg.IsVisible())
+                if (dlg.IsVisible())
                     dlg.FixedUpdate();
             }
         }
