@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part: makes the client's GameBehaviour object, then runs a frame after each typed
-/// command. Commands: click PATH, press PATH, release PATH, type PATH TEXT, wait SECONDS, show.
+/// command. Commands: click PATH, press PATH, release PATH, type PATH [TEXT], wait SECONDS, show.
 /// </summary>
 public static class Program
 {
@@ -40,7 +40,11 @@ public static class Program
                     break;
                 case "show":
                     foreach (GameObject root in PlayerLoop.GetRootObjects())
+                    {
+                        if (root.activeSelf && root.GetComponent<DlgBehaviourBase>() != null)
+                            Console.WriteLine(root.name + " dialog");
                         Show(root.transform, root.name);
+                    }
                     break;
                 case "":
                     break;
@@ -63,18 +67,20 @@ public static class Program
 
     /// <summary>
     /// Types TEXT into the input at PATH; the path ends at the first space that is followed by
-    /// no active object's path.
+    /// no active object's path. With no TEXT after the path, the input is emptied.
     /// </summary>
     private static void Type(string argument)
     {
-        for (int space = argument.IndexOf(' '); space > 0; space = argument.IndexOf(' ', space + 1))
+        for (int space = argument.IndexOf(' '); ; space = argument.IndexOf(' ', space + 1))
         {
-            GameObject target = GameObject.Find(argument.Substring(0, space));
+            GameObject target = GameObject.Find(space < 0 ? argument : argument.Substring(0, space));
             if (target != null && target.GetComponent<IXUIInput>() != null)
             {
-                target.GetComponent<IXUIInput>().SetText(argument.Substring(space + 1));
+                target.GetComponent<IXUIInput>().SetText(space < 0 ? string.Empty : argument.Substring(space + 1));
                 return;
             }
+            if (space < 0)
+                break;
         }
         Console.WriteLine("no active input in " + argument);
     }
@@ -86,6 +92,8 @@ public static class Program
         IXUIObject widget = transform.GetComponent<IXUIObject>();
         if (widget != null)
             Console.WriteLine(path + Describe(widget));
+        else if (transform.GetComponent<Rigidbody>() != null)
+            Console.WriteLine(path + " model, y angle " + transform.localEulerAngles.y.ToString("0.0", CultureInfo.InvariantCulture));
         for (int i = 0; i < transform.childCount; ++i)
             Show(transform.GetChild(i), path + "/" + transform.GetChild(i).gameObject.name);
     }

@@ -17,17 +17,19 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// An animation player; nothing is drawn in the stand-in.
+    /// An animation player; nothing is drawn in the stand-in, and what is played is printed.
     /// </summary>
     public class Animation : Behaviour
     {
         public bool Play()
         {
+            System.Console.WriteLine("Animation.Play " + gameObject.name);
             return true;
         }
 
         public bool Play(string animation)
         {
+            System.Console.WriteLine("Animation.Play " + gameObject.name + " " + animation);
             return true;
         }
     }
