@@ -49,10 +49,10 @@ public class DlgStoreBehaviour : Client.UI.UICommon.DlgBehaviourBase
             m_Button_ClipperSkin = UILib.Export.WidgetFactory.CreateWidget<Client.UI.UICommon.IXUIButton>();
         }
 
-        m_Button_ClothSkin = GetUIObject("Anchor_Left/Button_ClothSkin") as Client.UI.UICommon.IXUIButton;
+        m_Button_ClothSkin = GetUIObject("Anchor_TopLeft/Button_ClothSkin") as Client.UI.UICommon.IXUIButton;
         if (null == m_Button_ClothSkin)
         {
-            UnityEngine.Debug.Log("Anchor_Left/Button_ClothSkin is null!");
+            UnityEngine.Debug.Log("Anchor_TopLeft/Button_ClothSkin is null!");
             m_Button_ClothSkin = UILib.Export.WidgetFactory.CreateWidget<Client.UI.UICommon.IXUIButton>();
         }
 
@@ -93,8 +93,6 @@ public class DlgStoreBehaviour : Client.UI.UICommon.DlgBehaviourBase
             m_Sprite_ClipperSkin = UILib.Export.WidgetFactory.CreateWidget<Client.UI.UICommon.IXUISprite>();
         }
 
-        // This path goes through Anchor_TopLeft, while the Button_ClothSkin lookup above uses
-        // Anchor_Left. Both paths must match the scene for both fields to bind.
         m_Sprite_ClothSkin = GetUIObject("Anchor_TopLeft/Button_ClothSkin/Background4") as Client.UI.UICommon.IXUISprite;
         if (null == m_Sprite_ClothSkin)
         {
@@ -102,12 +100,10 @@ public class DlgStoreBehaviour : Client.UI.UICommon.DlgBehaviourBase
             m_Sprite_ClothSkin = UILib.Export.WidgetFactory.CreateWidget<Client.UI.UICommon.IXUISprite>();
         }
 
-        // The field name says stone, but the path is under Button_ClothSkin. The code goes by the
-        // path, not the name.
-        m_Sprite_StoneIcon = GetUIObject("Anchor_TopLeft/Button_ClothSkin/Sprite2") as Client.UI.UICommon.IXUISprite;
+        m_Sprite_StoneIcon = GetUIObject("Anchor_TopLeft/Button_StoneSkin/Sprite2") as Client.UI.UICommon.IXUISprite;
         if (null == m_Sprite_StoneIcon)
         {
-            UnityEngine.Debug.Log("Anchor_TopLeft/Button_ClothSkin/Sprite2 is null!");
+            UnityEngine.Debug.Log("Anchor_TopLeft/Button_StoneSkin/Sprite2 is null!");
             m_Sprite_StoneIcon = UILib.Export.WidgetFactory.CreateWidget<Client.UI.UICommon.IXUISprite>();
         }
 

@@ -8,7 +8,7 @@ namespace UnityEngine
     /// <summary>
     /// A Java object on the Android side.
     /// </summary>
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className)
         {
@@ -36,6 +36,13 @@ namespace UnityEngine
             if (typeof(T) == typeof(bool) && methodName.Contains("RewardVideo") && methodName.Contains("Ready"))
                 return (T)(object)s_rewardVideoLoaded;
             return default(T);
+        }
+
+        /// <summary>
+        /// Releases the Java reference; the stand-in holds none.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         internal static bool s_rewardVideoLoaded;

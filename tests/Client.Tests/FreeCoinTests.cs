@@ -26,9 +26,12 @@ namespace Client.Tests
             ClientWorld.Click("DlgGameStart/Anchor_TopRight/Button_FreeCoin");
             Assert.Equal(130, UserDataCenter.singleton.BaseData.coin);
             Assert.Equal("130", home.m_Label_Coin.GetText());
+            Assert.Contains("\"coin\":130", PlayerPrefs.GetString("BaseData"));
             Assert.Equal(FreeCoinState.InCountdown, FreeCoinManager.singleton.GetState());
             Assert.False(home.m_Label_CanReceive.IsVisible());
             Assert.Equal("01:00", home.m_Label_FreeCoinTime.GetText());
+            ClientWorld.Click("DlgGameStart/Anchor_TopRight/Button_FreeCoin");
+            Assert.Equal(130, UserDataCenter.singleton.BaseData.coin);
             ClientWorld.Run(1f);
             Assert.Equal("00:59", home.m_Label_FreeCoinTime.GetText());
 

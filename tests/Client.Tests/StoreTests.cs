@@ -39,6 +39,9 @@ namespace Client.Tests
             Assert.Equal("Stone Boy", Row(0, "Label_Name"));
             Assert.Equal("Free", Row(0, "Label_Price"));
             Assert.Equal("300", Row(2, "Label_Price"));
+            DlgStoreBehaviour store = DlgStore.singleton.uiBehaviour;
+            Assert.Same(ClientWorld.Widget<IXUIButton>("DlgStore/Anchor_TopLeft/Button_ClothSkin"), store.m_Button_ClothSkin);
+            Assert.Same(ClientWorld.Widget<IXUISprite>("DlgStore/Anchor_TopLeft/Button_StoneSkin/Sprite2"), store.m_Sprite_StoneIcon);
 
             ClientWorld.Click("DlgStore/Anchor_Center/Root/List_Info/Item1");
             Assert.Equal(2, DlgStore.singleton.CurrentItem.id);

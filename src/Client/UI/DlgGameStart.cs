@@ -395,11 +395,13 @@ namespace Client.UI
         void GetADreward()
         {
             // The claim is recorded before the button refreshes, so the refresh sees the new
-            // state. The coin label is then written directly from the updated total.
+            // state. The coins are saved with the claim, and the coin label is then written
+            // directly from the updated total.
             FreeCoinManager.singleton.RecordReceive();
 
             RefreshFreeCoinButton();
             UserDataCenter.singleton.BaseData.coin += ConfigManager.singleton.MyConfigData.CountdownFreeCoin;
+            UserDataCenter.singleton.Save();
             uiBehaviour.m_Label_Coin.SetText(UserDataCenter.singleton.BaseData.coin.ToString());
         }
 
@@ -540,8 +542,8 @@ namespace Client.UI
             switch (FreeCoinManager.singleton.GetState())
             {
                 case FreeCoinState.CanReceive:
-                    // The button stays enabled in every known state, and the shown sprites and
-                    // labels tell the states apart. Unknown states leave the UI untouched.
+                    // The button is enabled only while a claim can be received; the shown sprites
+                    // and labels tell the states apart. Unknown states leave the UI untouched.
                     uiBehaviour.m_Button_FreeCoin.SetEnable(true);
                     uiBehaviour.m_Sprite_NoReceive.SetVisible(false);
                     uiBehaviour.m_Label_CanReceive.SetVisible(true);
@@ -551,7 +553,7 @@ namespace Client.UI
                     break;
 
                 case FreeCoinState.InCountdown:
-                    uiBehaviour.m_Button_FreeCoin.SetEnable(true);
+                    uiBehaviour.m_Button_FreeCoin.SetEnable(false);
                     uiBehaviour.m_Sprite_NoReceive.SetVisible(true);
                     uiBehaviour.m_Label_CanReceive.SetVisible(false);
                     uiBehaviour.m_Sprite_CanReceive.SetVisible(false);
@@ -566,7 +568,7 @@ namespace Client.UI
                 // m_Label_Tomorrow is only ever made visible here. The other cases do not hide it
                 // again.
                 case FreeCoinState.NextReceiveIsTomorrow:
-                    uiBehaviour.m_Button_FreeCoin.SetEnable(true);
+                    uiBehaviour.m_Button_FreeCoin.SetEnable(false);
                     uiBehaviour.m_Label_Tomorrow.SetVisible(true);
                     uiBehaviour.m_Sprite_NoReceive.SetVisible(true);
                     uiBehaviour.m_Label_CanReceive.SetVisible(false);

@@ -48,9 +48,9 @@ namespace Client.UI
 			OnRefresh();
             // This calls showInsertAd on the Android activity every time the minimap is shown. The
             // call requires the Android player.
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject Activity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            Activity.Call("showInsertAd");
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject Activity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                Activity.Call("showInsertAd");
             return;
 		}
 
