@@ -205,7 +205,7 @@ namespace Client.UI
             uiBehaviour.m_Button_GoShop.RegisterClickEventHandler(OnButtonGoShop);
             uiBehaviour.m_Button_AddCoin.RegisterClickEventHandler(OnAddCoinButtonClicked);
             uiBehaviour.m_Button_fankui.RegisterClickEventHandler(OnButtonFankuiClick);
-            uiBehaviour.m_Button_fblike.RegisterClickEventHandler(OnButtonFBLiskClick);
+            uiBehaviour.m_Button_fblike.RegisterClickEventHandler(OnButtonFBLikeClick);
 
             // The two arrows are mutually exclusive. On level 1 only the right arrow shows, and on
             // any other level only the left arrow shows.
@@ -370,7 +370,7 @@ namespace Client.UI
             return true;
         }
 
-        bool OnButtonFBLiskClick(UICommon.IXUIObject uiObject)
+        bool OnButtonFBLikeClick(UICommon.IXUIObject uiObject)
         {
             Application.OpenURL("https://www.facebook.com/ExampleGamePage");
 
@@ -446,17 +446,16 @@ namespace Client.UI
             yield return www;
             if (www.error == null)
             {
-                string name = www.text;
+                string text = www.text;
                 // The reply text is expected to end with an assignment such as "x = {...};". The
                 // JSON is the text between the last '=' and the last ';'.
-                int beginIndex = name.LastIndexOf("=") + 1;
-                int endIndex = name.LastIndexOf(";");
-                string json = name.Substring(beginIndex, endIndex - beginIndex);
+                int beginIndex = text.LastIndexOf("=") + 1;
+                int endIndex = text.LastIndexOf(";");
+                string json = text.Substring(beginIndex, endIndex - beginIndex);
                 JsonData jd = JsonMapper.ToObject(json);
                 // The country string is stored as returned. A request error leaves the key unset,
                 // so the fetch is tried again on the next show.
-                name = (string)jd["country"];
-                PlayerPrefs.SetString("nation", name);
+                PlayerPrefs.SetString("nation", (string)jd["country"]);
             }
         }
 

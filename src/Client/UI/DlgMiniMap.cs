@@ -125,7 +125,7 @@ namespace Client.UI
 		/// A marker is hidden while its player is invisible or dead. A null player leaves the
 		/// visibility unchanged.
 		/// </summary>
-		public void UpdateHeadeInfoVisible(MiniMapInfoEntity mapPlayerInfo, PlayerBase player)
+		public void UpdateHeadInfoVisible(MiniMapInfoEntity mapPlayerInfo, PlayerBase player)
 		{
 			if (null == player)
 			{
@@ -155,7 +155,7 @@ namespace Client.UI
 				&& mapPlayerInfo.PlayerInfoItem != null
 				)
 			{
-				UpdateHeadeInfoVisible(mapPlayerInfo,player);
+				UpdateHeadInfoVisible(mapPlayerInfo,player);
 
 				var uiPlayer = mapPlayerInfo.PlayerInfoItem.GetUIObject("Sprite_Player") as IXUISprite;
 				// The size for other players is applied first. The branches below may overwrite it
@@ -236,7 +236,7 @@ namespace Client.UI
 				foreach (var mapPlayerInfo in m_dicPlayerInfo.Values)
 				{
 					Translate(mapPlayerInfo.Player, mapPlayerInfo.PlayerInfoItem, false);
-					UpdateHeadeInfoVisible(mapPlayerInfo, mapPlayerInfo.Player);
+					UpdateHeadInfoVisible(mapPlayerInfo, mapPlayerInfo.Player);
 				}
 			}
 			return;

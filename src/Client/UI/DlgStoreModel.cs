@@ -83,10 +83,10 @@ namespace Client.UI
             // hidden while an arrow was still held down.
             m_isRotate = false;
 
-            DlgStoreItem d = DlgStore.singleton.CurrentItem;
+            DlgStoreItem item = DlgStore.singleton.CurrentItem;
             // The display name is looked up by the key "Skin" followed by the item id, for example
             // "Skin3" for id 3.
-            uiBehaviour.m_Label_Name.SetText(LanguageManager.singleton.GetLabelByDesc("Skin" + d.id));
+            uiBehaviour.m_Label_Name.SetText(LanguageManager.singleton.GetLabelByDesc("Skin" + item.id));
             uiBehaviour.m_Label_Tips.SetText(LanguageManager.singleton.GetLabelById(95));
             SetButtonStatus();
         }
@@ -98,9 +98,9 @@ namespace Client.UI
         /// </summary>
         private void SetButtonStatus()
         {
-            IXUISprite xb = uiBehaviour.m_Sprite_btnbg;
-			if (xb != null) {
-				xb.SetVisible(true);
+            IXUISprite buttonBackground = uiBehaviour.m_Sprite_btnbg;
+			if (buttonBackground != null) {
+				buttonBackground.SetVisible(true);
 				switch (DlgStore.singleton.CurrentItem.btnstate) {
 				case (int)UserStore.StoreItemStatus.Hasnot:
 				    uiBehaviour.m_Button_Model.SetVisible(true);
@@ -118,8 +118,8 @@ namespace Client.UI
 						uiBehaviour.m_Sprite_Icon.SetVisible(false);
 						uiBehaviour.m_Label_ModelBtn.CachedTransform.localPosition = new Vector3 (0, uiBehaviour.m_Label_ModelBtn.CachedTransform.localPosition.y, uiBehaviour.m_Label_ModelBtn.CachedTransform.localPosition.z);
 					}
-					xb.SetSprite ("jixuanniu");
-					xb.Color = Color.white;
+					buttonBackground.SetSprite ("jixuanniu");
+					buttonBackground.Color = Color.white;
 					
 					break;
 
@@ -128,9 +128,9 @@ namespace Client.UI
 					uiBehaviour.m_Sprite_Equiped.SetVisible(false);
 					uiBehaviour.m_Sprite_Icon.SetVisible(false);
 					uiBehaviour.m_Label_ModelBtn.SetText(LanguageManager.singleton.GetLabelById(94));
-					xb.SetSprite ("lanseanniu");
+					buttonBackground.SetSprite ("lanseanniu");
 					uiBehaviour.m_Label_ModelBtn.CachedTransform.localPosition = new Vector3 (0, uiBehaviour.m_Label_ModelBtn.CachedTransform.localPosition.y, uiBehaviour.m_Label_ModelBtn.CachedTransform.localPosition.z);
-					xb.Color = Color.white;
+					buttonBackground.Color = Color.white;
 					break;
 
 				case (int)UserStore.StoreItemStatus.Equipped:
@@ -187,19 +187,19 @@ namespace Client.UI
 
         private bool Button_ModelHandler(IXUIObject xuiobject)
         {
-			DlgStoreItem d = DlgStore.singleton.CurrentItem;
-			switch (d.btnstate)
+			DlgStoreItem item = DlgStore.singleton.CurrentItem;
+			switch (item.btnstate)
             {
 				case (int)UserStore.StoreItemStatus.Hasnot:
 					// The purchase needs coins at or above the price. For example, 100 coins and a
 					// price of 100 is allowed and leaves 0 coins.
-					if (UserDataCenter.singleton.BaseData.coin >= d.useamount)
+					if (UserDataCenter.singleton.BaseData.coin >= item.useamount)
 					{
-						UserDataCenter.singleton.BaseData.coin -= d.useamount;
+						UserDataCenter.singleton.BaseData.coin -= item.useamount;
 						// The order matters: coins are deducted, the item is added, and then
 						// everything is saved before the store's coin display refreshes, so the UI
 						// shows the saved balance.
-						UserDataCenter.singleton.StoreData.AddItem(d);
+						UserDataCenter.singleton.StoreData.AddItem(item);
 						UserDataCenter.singleton.Save();
 						DlgStore.singleton.RefreshCoins();
 						uiBehaviour.CachedTransform.FindChild("Anchor_Center/FX").gameObject.SetActive(true);
@@ -215,7 +215,7 @@ namespace Client.UI
 					break;
 					
 				case (int)UserStore.StoreItemStatus.IsOwned:
-					UserDataCenter.singleton.StoreData.EquipItem(d);
+					UserDataCenter.singleton.StoreData.EquipItem(item);
 					UserDataCenter.singleton.Save();
 					break;
 					
@@ -262,14 +262,14 @@ namespace Client.UI
             Transform[] all = m_cachedModel.GetComponentsInChildren<Transform>();
             for (int i = 0; i < all.Length; ++i)
                 all[i].gameObject.layer = 19;
-            Transform m_cachedTransform = m_cachedModel.transform;
+            Transform cachedTransform = m_cachedModel.transform;
             // The model is placed under the first child of the store render root and reset to the
             // origin, unit scale and zero rotation, so every skin starts facing the same way.
-            m_cachedTransform.parent = GameBehaviour.Instance.RenderStoreModel.GetChild(0).transform;
-            m_cachedTransform.localPosition = Vector3.zero;
-            m_cachedTransform.localScale = Vector3.one;
-            m_cachedTransform.localEulerAngles = Vector3.zero;
-            m_cachedTransform.Find("Model").GetComponent<Animation>().Play("IDLE01");
+            cachedTransform.parent = GameBehaviour.Instance.RenderStoreModel.GetChild(0).transform;
+            cachedTransform.localPosition = Vector3.zero;
+            cachedTransform.localScale = Vector3.one;
+            cachedTransform.localEulerAngles = Vector3.zero;
+            cachedTransform.Find("Model").GetComponent<Animation>().Play("IDLE01");
         }
 
         #region private field
