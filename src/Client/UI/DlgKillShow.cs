@@ -162,7 +162,7 @@ namespace Client.UI
         {
             base.Update();
             IXUIListItem listItem = uiBehaviour.m_List_Show.GetItemByIndex(0);
-            if (null == (object)listItem)
+            if (null == listItem)
             {
                 return;
             }

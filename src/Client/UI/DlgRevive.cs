@@ -27,7 +27,7 @@ namespace Client.UI
         {
             get 
             {
-                return 0;
+                return (int)UILayer.Normal;
             }
         }
 
@@ -91,8 +91,7 @@ namespace Client.UI
             }
             else
             {
-                float f = (fDuration - fTime) / fDuration;
-                uiBehaviour.m_ProgressBar_Time.value = f;
+                uiBehaviour.m_ProgressBar_Time.value = (fDuration - fTime) / fDuration;
             }
 
         }

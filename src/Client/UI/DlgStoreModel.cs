@@ -208,7 +208,7 @@ namespace Client.UI
 						// The tips panel starts at half size and grows to full size over 0.3
 						// seconds.
 						tips.transform.localScale = Vector3.one * 0.5f;
-                        UIManager.singleton.BeginTweenScale(tips.gameObject, 0.3f, new Vector3(1f, 1f, 1f));
+                        UIManager.singleton.BeginTweenScale(tips, 0.3f, Vector3.one);
                     }
 					else
 						DlgTips.singleton.SetVisible(true);
@@ -265,7 +265,7 @@ namespace Client.UI
             Transform cachedTransform = m_cachedModel.transform;
             // The model is placed under the first child of the store render root and reset to the
             // origin, unit scale and zero rotation, so every skin starts facing the same way.
-            cachedTransform.parent = GameBehaviour.Instance.RenderStoreModel.GetChild(0).transform;
+            cachedTransform.parent = GameBehaviour.Instance.RenderStoreModel.GetChild(0);
             cachedTransform.localPosition = Vector3.zero;
             cachedTransform.localScale = Vector3.one;
             cachedTransform.localEulerAngles = Vector3.zero;
